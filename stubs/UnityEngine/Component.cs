@@ -19,7 +19,7 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
-        internal virtual Component Copy()
+        internal Component Copy()
         {
             return (Component)MemberwiseClone();
         }
@@ -34,12 +34,6 @@ namespace UnityEngine
     {
         internal bool started;
 
-        internal override Component Copy()
-        {
-            MonoBehaviour copy = (MonoBehaviour)base.Copy();
-            copy.started = false;
-            return copy;
-        }
         internal void Call(string methodName, object value = null)
         {
             MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

@@ -9,6 +9,7 @@ namespace UnityEngine
         internal static List<GameObject> live = new List<GameObject>();
         internal List<Component> components = new List<Component>();
         public string tag = "Untagged";
+        bool activeSelf = true;
 
         public GameObject(string name)
         {
@@ -17,14 +18,12 @@ namespace UnityEngine
             live.Add(this);
         }
         public Transform transform { get; }
-        public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy
         {
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
         public bool active
         {
-            get { return activeInHierarchy; }
             set { activeSelf = value; }
         }
         public void SetActive(bool value)
@@ -66,6 +65,10 @@ namespace UnityEngine
             {
                 Component clone = component.Copy();
                 clone.gameObject = copy;
+                if (clone is MonoBehaviour behaviour)
+                {
+                    behaviour.started = false;
+                }
                 copy.components.Add(clone);
             }
             foreach (Transform child in transform.children)
