@@ -53,15 +53,15 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void ShotReachingEnemyTakesItOffTheListAndFlashesPlayer()
+    public void ShotReachingEnemyTakesItOffTheListAndRemovesIt()
     {
         Enemy enemy = Find<Enemy>();
         Vector3 position = enemy.transform.position;
         Prototype.Stroke(position, position);
         Prototype.Contacts();
-        Assert.True(enemy != null);
+        Assert.True(enemy == null);
         Assert.Empty((List<Enemy>)Field(EnemyManager.I, "enemy"));
-        Assert.True(Find<Player>().hasDamage);
+        Assert.False(Find<Player>().hasDamage);
     }
 
     [Fact]

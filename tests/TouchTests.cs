@@ -15,7 +15,7 @@ public class TouchTests : SceneTest
         Assert.Equal(5, lines.Length);
         for (int i = 1; i < lines.Length; i++)
         {
-            Vector3 step = lines[i].originPosition - lines[i - 1].originPosition;
+            Vector3 step = lines[i].transform.position - lines[i - 1].transform.position;
             Assert.Equal(0.16f, step.magnitude, 4);
             Assert.Equal(System.Math.Atan2(step.y, step.x) * 180 / System.Math.PI, lines[i].transform.eulerAngles.z, 3);
             Assert.InRange(lines[i].transform.eulerAngles.z, -50, -40);
@@ -34,8 +34,14 @@ public class TouchTests : SceneTest
         Prototype.Stroke(new Vector3(1, 1), new Vector3(1, -1));
         Assert.Empty(Object.FindObjectsOfType<Line>());
         ZangekiEffect[] slashes = Object.FindObjectsOfType<ZangekiEffect>();
-        Assert.Equal(new[] { 0.84f, 0.04f, -0.76f }, slashes.Select(s => (float)System.Math.Round(s.transform.position.y, 2)));
-        Assert.All(slashes, s => Assert.Equal(40f, s.transform.eulerAngles.z, 3));
+        Assert.Equal(3, slashes.Length);
+        Assert.Equal(0.84f, slashes[0].transform.position.y, 2);
+        for (int i = 1; i < slashes.Length; i++)
+        {
+            Vector3 step = slashes[i].transform.position - slashes[i - 1].transform.position;
+            Assert.Equal(0.8f, step.magnitude, 4);
+            Assert.Equal(System.Math.Atan2(step.y, step.x) * 180 / System.Math.PI + 130, slashes[i].transform.eulerAngles.z, 3);
+        }
         foreach (int shown in new[] { 0, 1, 1, 2 })
         {
             PlayerLoop.Frame(0.006f);
@@ -76,5 +82,19 @@ public class TouchTests : SceneTest
         Prototype.Finger(b + right * 2);
         Frames(1);
         Assert.True(Object.FindObjectsOfType<Line>().Length > lines.Length);
+    }
+
+    [Fact]
+    public void FingersLeftInAnotherOrderKeepTheirOwnStrokes()
+    {
+        Vector3 a = new Vector3(1, 2), b = new Vector3(1, 0), c = new Vector3(1, -2), right = new Vector3(0.5f, 0);
+        Prototype.Finger(a, b, c);
+        Frames(2);
+        Prototype.Finger(a + right, b + right, c + right);
+        Frames(1);
+        Prototype.Finger(c + right * 2, a + right * 2);
+        Frames(1);
+        Assert.Equal(0f, Assert.Single(Object.FindObjectsOfType<ZangekiEffect>()).transform.position.y, 4);
+        Assert.All(Object.FindObjectsOfType<Line>(), l => Assert.Equal(2f, System.Math.Abs(l.transform.position.y), 4));
     }
 }

@@ -82,7 +82,7 @@ public class Enemy : MonoBehaviour {
         else if (c.tag == "ShotAttack")
         {
             EnemyManager.I.CheckEnemyList(this);
-            GameSystem.I.GetPlayer().hasDamage = true;
+            Destroy(this.gameObject);
         }
     }
 }

@@ -120,11 +120,13 @@ public class InputManager : MonoBehaviour {
         {
             touchTotalLine[discoveryNumber[i]].AttackActive(zyuuPrefab,zangekiPrefab);
         }
+        tmpActiveLineList.AddRange(touchTotalLine);
         for(int i = 0; i < suffixNumber.Count; i++)
         {
+            int nowNumber = touchTotalLine.IndexOf(tmpActiveLineList[suffixNumber[i]]);
             LineCollection oldLine = touchTotalLine[i];
-            touchTotalLine[i] = touchTotalLine[suffixNumber[i]];
-            touchTotalLine[suffixNumber[i]] = oldLine;
+            touchTotalLine[i] = touchTotalLine[nowNumber];
+            touchTotalLine[nowNumber] = oldLine;
         }
         touchListActiveCount-=tmpOldR;
     }

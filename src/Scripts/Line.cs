@@ -27,5 +27,6 @@ public class Line : MonoBehaviour {
 	public void MoveLine(Vector3 moveVector)
 	{
 		transform.position+=moveVector;
+		originPosition+=moveVector;
 	} 
 }
