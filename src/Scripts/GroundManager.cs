@@ -24,7 +24,7 @@ public class GroundManager : MonoBehaviour {
 	void Update () {
 		
 	}
-    public void CangeBackGround(GameObject ob)
+    public void ChangeUnderGround(GameObject ob)
     {
         nowUnderCount++;
         underGround = Instantiate(underGroundPrefab[nowUnderCount % 2],transform);

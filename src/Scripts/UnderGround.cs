@@ -19,7 +19,7 @@ public class UnderGround : MonoBehaviour {
 
         if (coll.gameObject.tag == "Player")
         {
-            groundManeger.CangeBackGround(parentGround);
+            groundManeger.ChangeUnderGround(parentGround);
         }
        
     }
