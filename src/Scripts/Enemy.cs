@@ -5,9 +5,9 @@ using UnityEngine.UI;
 public class Enemy : MonoBehaviour {
 
     private int hp;
-    Vector3 sliceStratPosition;
+    Vector3 sliceStartPosition;
     Vector3 sliceEndPosition;
-    Vector3 oldPostion;
+    Vector3 oldPosition;
     bool isHit;
     public int HP
     {
@@ -18,32 +18,32 @@ public class Enemy : MonoBehaviour {
 	void Start () {
         hp=1;
         isHit = false;
-        sliceStratPosition = sliceEndPosition = Vector3.zero;
+        sliceStartPosition = sliceEndPosition = Vector3.zero;
     }
 	
 	// Update is called once per frame
 	void Update () {
         Vector3 tmpVec3=GameSystem.I.GetPlayerPosition()-this.transform.localPosition;
 
-        float tmpVe3Distance = Mathf.Sqrt(Mathf.Pow(tmpVec3.x, 2) +
+        float tmpVec3Distance = Mathf.Sqrt(Mathf.Pow(tmpVec3.x, 2) +
                                     Mathf.Pow(tmpVec3.y, 2));
 
         float speed = 0.05f;
-        transform.localPosition+=new Vector3(tmpVec3.x * (speed / tmpVe3Distance), tmpVec3.y * (speed / tmpVe3Distance));
+        transform.localPosition+=new Vector3(tmpVec3.x * (speed / tmpVec3Distance), tmpVec3.y * (speed / tmpVec3Distance));
         if (isHit == true)
         {
-            if (oldPostion == sliceEndPosition)
+            if (oldPosition == sliceEndPosition)
             {
                 testCount++;
-                List<SpriteSlicer2DSliceInfo> newSiiceInfo = new List<SpriteSlicer2DSliceInfo>();
-                Vector3 oldEndPositon = sliceEndPosition;
+                List<SpriteSlicer2DSliceInfo> newSliceInfo = new List<SpriteSlicer2DSliceInfo>();
+                Vector3 oldEndPosition = sliceEndPosition;
 
-                sliceEndPosition += (sliceEndPosition - sliceStratPosition);
-                sliceStratPosition +=(oldEndPositon - sliceEndPosition);
+                sliceEndPosition += (sliceEndPosition - sliceStartPosition);
+                sliceStartPosition +=(oldEndPosition - sliceEndPosition);
 
-                SpriteSlicer2D.SliceSprite(sliceStratPosition, sliceEndPosition, this.gameObject, true, 5, ref newSiiceInfo);
+                SpriteSlicer2D.SliceSprite(sliceStartPosition, sliceEndPosition, this.gameObject, true, 5, ref newSliceInfo);
                 isHit = false;
-                foreach (var sliceInfo in newSiiceInfo)
+                foreach (var sliceInfo in newSliceInfo)
                 {
                  
                     foreach (var childObj in sliceInfo.ChildObjects)
@@ -55,7 +55,7 @@ public class Enemy : MonoBehaviour {
                 }
                 Destroy(this.gameObject);
             }
-            oldPostion = sliceEndPosition;
+            oldPosition = sliceEndPosition;
         }
     }
     public Vector3 GetPosition()
@@ -66,9 +66,9 @@ public class Enemy : MonoBehaviour {
     {
         if (c.tag == "SlashAttack")
         {
-            if (sliceStratPosition == Vector3.zero)
+            if (sliceStartPosition == Vector3.zero)
             {
-                sliceStratPosition = c.transform.position;
+                sliceStartPosition = c.transform.position;
             }
             sliceEndPosition = c.transform.position;
             isHit = true;

@@ -13,7 +13,7 @@ public class GroundManager1: MonoBehaviour {
     private int nowUnderGroundCount;
     [SerializeField]
     private GameObject Player;
-    float UnderGroundInterVal=16;
+    float UnderGroundInterval=16;
 	// Use this for initialization
 	void Start () {
 
@@ -28,7 +28,7 @@ public class GroundManager1: MonoBehaviour {
     {
         nowUnderGroundCount++;
         nowUnderGround = Instantiate(UnderGroundPrefab[nowUnderGroundCount], transform);
-        nowUnderGround.transform.position=ob.transform.position+new Vector3(UnderGroundInterVal,0,0);
+        nowUnderGround.transform.position=ob.transform.position+new Vector3(UnderGroundInterval,0,0);
         Destroy(ob);
     }
 }

@@ -86,20 +86,20 @@ public class InputManager : MonoBehaviour {
        
         for (int i = 0; i < Input.touchCount; i++)
         {
-            Vector3 torchV3 = Camera.main.ScreenToWorldPoint(Input.touches[i].position);
+            Vector3 touchV3 = Camera.main.ScreenToWorldPoint(Input.touches[i].position);
             int tmpNumber = 99;
             float touchDistance = float.MaxValue;
             for(int k = 0; k < touchListActiveCount; k++)
             {
-                if (CheckSufferNumber(suffixNumber, k))
+                if (CheckSuffixNumber(suffixNumber, k))
                 {
                     continue;
                 }
-                float tmpAested=Vector2.Distance(torchV3, touchTotalLine[k].GetLastActivePosition());
-                if (tmpAested < touchDistance)
+                float tmpDistance=Vector2.Distance(touchV3, touchTotalLine[k].GetLastActivePosition());
+                if (tmpDistance < touchDistance)
                 {
                     tmpNumber = k;
-                    touchDistance = tmpAested;
+                    touchDistance = tmpDistance;
                 }
             }
             suffixNumber.Add(tmpNumber);
@@ -110,7 +110,7 @@ public class InputManager : MonoBehaviour {
         List<int> discoveryNumber = new List<int>();
         for (int i = 0; i < touchListActiveCount; i++)
         {
-            if (!CheckSufferNumber(suffixNumber, i))
+            if (!CheckSuffixNumber(suffixNumber, i))
             {
                 discoveryNumber.Add(i);
             }
@@ -130,7 +130,7 @@ public class InputManager : MonoBehaviour {
         }
         touchListActiveCount-=tmpOldR;
     }
-    bool CheckSufferNumber(List<int> checkNumber,int nowI)
+    bool CheckSuffixNumber(List<int> checkNumber,int nowI)
     {
         for(int i = 0; i < checkNumber.Count; i++)
         {

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class LineCollection : MonoBehaviour {
     const float c_distanceLinePoint = 0.16f;
     List<Line> touchLine=new List<Line>();
-    float touchLenght = 10;
+    float touchLength = 10;
     int touchListActiveCount = 0;
     const int ZangekiCount=100;
     GameObject myArrowPool;
@@ -27,7 +27,7 @@ public class LineCollection : MonoBehaviour {
         {
             return;
         }
-        Vector3 Mypossiton = Camera.main.ScreenToWorldPoint(touchPosition);
+        Vector3 worldPosition = Camera.main.ScreenToWorldPoint(touchPosition);
         //始点決め
         if (touchListActiveCount == 0)
         {
@@ -44,7 +44,7 @@ public class LineCollection : MonoBehaviour {
             }
             touchListActiveCount = 1;
 
-            touchLine[0].transform.localPosition = touchLine[0].originPosition=new Vector3(Mypossiton.x, Mypossiton.y,0);
+            touchLine[0].transform.localPosition = touchLine[0].originPosition=new Vector3(worldPosition.x, worldPosition.y,0);
         }
         //touchList1以上だったら
         else
@@ -52,7 +52,7 @@ public class LineCollection : MonoBehaviour {
             int tmpI = 4;
             for (int i = 0; i < tmpI; i++)
             {
-                Vector2 tmpV3 = Mypossiton - touchLine[touchListActiveCount - 1].originPosition;//直前のタッチポイントと今のタッチポイントとの差を計算						
+                Vector2 tmpV3 = worldPosition - touchLine[touchListActiveCount - 1].originPosition;//直前のタッチポイントと今のタッチポイントとの差を計算						
                 float tmpV3Distance = Vector2.Distance(Vector2.zero, tmpV3);
 
 

@@ -59,11 +59,11 @@ public class Player : MonoBehaviour {
     {
         return gameObject.transform.transform.localPosition;
     }
-    public float RetuenLocalPositionX()
+    public float ReturnLocalPositionX()
     {
         return gameObject.transform.transform.localPosition.x;
     }
-    void DamegeHP()
+    void DamageHP()
     {
         if (playerHP <= 0)
         {
@@ -83,7 +83,7 @@ public class Player : MonoBehaviour {
         switch (tag)
         {
             case "Enemy":
-                DamegeHP();
+                DamageHP();
 				break;
         }
     }

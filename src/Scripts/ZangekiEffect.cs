@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 public class ZangekiEffect : MonoBehaviour {
     float setActiveTime;
-    float deletsTime;
+    float deleteTime;
     float totalTime;
     bool nowDraw;
 	// Use this for initialization
@@ -21,7 +21,7 @@ public class ZangekiEffect : MonoBehaviour {
             this.gameObject.GetComponent<PolygonCollider2D>().enabled=true;
             
         }
-        else if (nowDraw && totalTime > deletsTime)
+        else if (nowDraw && totalTime > deleteTime)
         {
             Destroy(this.gameObject);
         }
@@ -32,6 +32,6 @@ public class ZangekiEffect : MonoBehaviour {
         this.transform.localPosition = position;
         this.transform.eulerAngles = rotation+vector;
         setActiveTime = (int)(count / 5) * 0.01f;
-		deletsTime=0.009f+setActiveTime;
+		deleteTime=0.009f+setActiveTime;
     }
 }
