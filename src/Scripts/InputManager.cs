@@ -80,7 +80,7 @@ public class InputManager : MonoBehaviour {
     }
     void ChangeTouchLine()
     {
-        int tmpOldR= oldTouchCount-Input.touchCount;
+        int releasedCount= oldTouchCount-Input.touchCount;
         List<LineCollection> tmpActiveLineList = new List<LineCollection>();
         List<int> suffixNumber = new List<int>();
        
@@ -128,7 +128,7 @@ public class InputManager : MonoBehaviour {
             touchTotalLine[i] = touchTotalLine[nowNumber];
             touchTotalLine[nowNumber] = oldLine;
         }
-        touchListActiveCount-=tmpOldR;
+        touchListActiveCount-=releasedCount;
     }
     bool CheckSuffixNumber(List<int> checkNumber,int nowI)
     {

@@ -34,8 +34,8 @@ public class Karasu : MonoBehaviour {
 			transform.position+=new Vector3(moveSpeed,-moveSpeed,0);
 			break;
 			case MovePattern.Player:
-			Vector3 playerPosition=playerTransform.position-this.transform.position;
-			transform.position+=moveSpeed*(playerPosition.normalized);
+			Vector3 playerDirection=playerTransform.position-this.transform.position;
+			transform.position+=moveSpeed*(playerDirection.normalized);
 			break;
 		}
 		
@@ -50,8 +50,8 @@ public class Karasu : MonoBehaviour {
 				return ;
 			}
 			if(movePattern[1]==MovePattern.Player){
-				Vector3 nowPlayerPosition=this.gameObject.transform.position;
-				if(nowPlayerPosition.x<playerTransform.position.x){
+				Vector3 nowPosition=this.gameObject.transform.position;
+				if(nowPosition.x<playerTransform.position.x){
 					this.gameObject.transform.eulerAngles=new Vector3(0,0,0);
 				}else{
 					this.gameObject.transform.eulerAngles=new Vector3(0,180,0);

@@ -15,8 +15,8 @@ public class Line : MonoBehaviour {
 	}
     public void Zangeki(ZangekiEffect obj,Vector3 rotation,int count)
     {
-       ZangekiEffect zangiPrefab= Instantiate(obj);
-       zangiPrefab.SetZangeki(this.transform.localPosition,rotation,count);
+       ZangekiEffect zangekiEffect= Instantiate(obj);
+       zangekiEffect.SetZangeki(this.transform.localPosition,rotation,count);
     }
     public void AddPosition(Vector3 addVec)
     {

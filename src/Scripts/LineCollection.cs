@@ -74,11 +74,11 @@ public class LineCollection : MonoBehaviour {
                     tmpV3 *= c_distanceLinePoint;
                     touchLine[touchListActiveCount - 1].transform.localPosition =
                      touchLine[touchListActiveCount - 1].originPosition = touchLine[touchListActiveCount - 2].originPosition + new Vector3(tmpV3.x, tmpV3.y); //prefabの位置とタッチフレームの位置の差から間隔位置をずらしす
-                    Quaternion roteEur = new Quaternion();
+                    Quaternion lineRotation = new Quaternion();
                     Vector2 tmpF = touchLine[touchListActiveCount - 2].originPosition;
-                    roteEur.eulerAngles = new Vector3(0, 0, Mathf.Atan2(touchLine[touchListActiveCount - 1].originPosition.y - tmpF.y, touchLine[touchListActiveCount - 1].originPosition.x - tmpF.x) * (180 / Mathf.PI));
+                    lineRotation.eulerAngles = new Vector3(0, 0, Mathf.Atan2(touchLine[touchListActiveCount - 1].originPosition.y - tmpF.y, touchLine[touchListActiveCount - 1].originPosition.x - tmpF.x) * (180 / Mathf.PI));
 
-                    touchLine[touchListActiveCount - 1].transform.rotation = roteEur;
+                    touchLine[touchListActiveCount - 1].transform.rotation = lineRotation;
 
 
 
@@ -107,9 +107,9 @@ public class LineCollection : MonoBehaviour {
         }
         else
         {
-            GameObject tmpSpeak = Instantiate(zyuuPrefab);
+            GameObject tmpZyuu = Instantiate(zyuuPrefab);
             //0番の位置だけ取得  もらえる
-            tmpSpeak.transform.localPosition = touchLine[0].transform.position;
+            tmpZyuu.transform.localPosition = touchLine[0].transform.position;
             touchListActiveCount = 0;
         }
         touchListActiveCount = 0;
