@@ -18,7 +18,7 @@ public class EnemyManager : MonoBehaviour {
         I = this;
         totalTime = 0;
         generationCount = 10;
-        enemy.Add(Instantiate(enemyPrefab) as Enemy);
+        enemy.Add(Instantiate(enemyPrefab));
     }
 	
 	// Update is called once per frame

@@ -28,8 +28,7 @@ public class GroundManager : MonoBehaviour {
     {
         nowUnderCount++;
         underGround = Instantiate(underGroundPrefab[nowUnderCount % 2],transform);
-        Vector3 virtualVector = new Vector3(13, 0, 0);
-        underGround.transform.position=ob.transform.position+virtualVector;
+        underGround.transform.position=ob.transform.position+new Vector3(13, 0, 0);
         UnderGround tmpUnderground = underGround.transform.Find("ChangeRange").gameObject.GetComponent<UnderGround>();
         tmpUnderground.groundManeger = this;
         tmpUnderground.parentGround = underGround;

@@ -49,8 +49,7 @@ public class LineCollection : MonoBehaviour {
         //touchList1以上だったら
         else
         {
-            int tmpI = 4;
-            for (int i = 0; i < tmpI; i++)
+            for (int i = 0; i < 4; i++)
             {
                 Vector2 tmpV3 = worldPosition - touchLine[touchListActiveCount - 1].originPosition;//直前のタッチポイントと今のタッチポイントとの差を計算						
                 float tmpV3Distance = Vector2.Distance(Vector2.zero, tmpV3);

@@ -22,7 +22,7 @@ public class Player : MonoBehaviour {
 	}
     void MovePlayer()
     {
-        gameObject.transform.transform.position += new Vector3(moveSpeed,0,0);
+        gameObject.transform.position += new Vector3(moveSpeed,0,0);
         GameSystem.I.MoveLine(new Vector3(moveSpeed, 0, 0));
         if (hasDamage)
         {
@@ -57,11 +57,11 @@ public class Player : MonoBehaviour {
     }
     public Vector3 ReturnPosition()
     {
-        return gameObject.transform.transform.localPosition;
+        return gameObject.transform.localPosition;
     }
     public float ReturnLocalPositionX()
     {
-        return gameObject.transform.transform.localPosition.x;
+        return gameObject.transform.localPosition.x;
     }
     void DamageHP()
     {

@@ -28,10 +28,9 @@ public class ZangekiEffect : MonoBehaviour {
     }
     public void SetZangeki( Vector3 position,Vector3 rotation,int count)
     {
-        Vector3 vector =new Vector3(0,0,130);
         this.transform.localPosition = position;
-        this.transform.eulerAngles = rotation+vector;
-        setActiveTime = (int)(count / 5) * 0.01f;
+        this.transform.eulerAngles = rotation+new Vector3(0,0,130);
+        setActiveTime = count / 5 * 0.01f;
 		deleteTime=0.009f+setActiveTime;
     }
 }
