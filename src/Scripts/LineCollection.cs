@@ -75,7 +75,7 @@ public class LineCollection : MonoBehaviour {
                      touchLine[touchListActiveCount - 1].originPosition = touchLine[touchListActiveCount - 2].originPosition + new Vector3(tmpV3.x, tmpV3.y); //prefabの位置とタッチフレームの位置の差から間隔位置をずらしす
                     Quaternion lineRotation = new Quaternion();
                     Vector2 tmpF = touchLine[touchListActiveCount - 2].originPosition;
-                    lineRotation.eulerAngles = new Vector3(0, 0, Mathf.Atan2(touchLine[touchListActiveCount - 1].originPosition.y - tmpF.y, touchLine[touchListActiveCount - 1].originPosition.x - tmpF.x) * (180 / Mathf.PI));
+                    lineRotation.eulerAngles = new Vector3(0, 0, Mathf.Atan2(touchLine[touchListActiveCount - 1].originPosition.y - tmpF.y, touchLine[touchListActiveCount - 1].originPosition.x - tmpF.x) * Mathf.Rad2Deg);
 
                     touchLine[touchListActiveCount - 1].transform.rotation = lineRotation;
 

@@ -118,6 +118,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float PI = (float)System.Math.PI;
+        public const float Rad2Deg = 360f / (PI * 2);
 
         public static float Sqrt(float f)
         {
