@@ -117,8 +117,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = (float)System.Math.PI;
-        public const float Rad2Deg = 360f / (PI * 2);
+        public const float Rad2Deg = (float)(180 / System.Math.PI);
 
         public static float Sqrt(float f)
         {
